@@ -1,27 +1,11 @@
 using System;
 using GenericGUI;
-using InstFramework;
-using AlraLio.UnitTestExtension;
-using AlraLio.ColorEnumerations;
-using AlraLio.Localization;
-using AlraLio.Reporting;
-using AlraLio.Utility.Calculators;
-using nmock = NMock2;
+using XRite.ColorEnumerations;
 using nunit = NUnit.Framework;
-using rhinool = Rhino.Mocks;
-using AlraLio;
-using AlraLio.DataAccessLayer;
-using AlraLio.ColorLibIII;
-using AlraLio.ColorMath;
-using AlraLio.ColorMath.ColorLibEx;
-using AlraLio.ColorProcessing;
-using AlraLio.ColorProcessing.Measurement;
-using AlraLio.ColorProcessing.Standard;
-using AlraLio.State;
-using AlraLio.Utility;
-using AlraLio.UI.Scalable.Control;
-using AlraLio.UI.Scalable.Control.ColorRegion;
-using AlraLio.ColorEnumerations.ColorStructs;
+using XRite.Utility;
+using XRite.UI.Scalable.Control;
+using XRite.UI.Scalable.Control.ColorRegion;
+using XRite.ColorEnumerations.ColorStructs;
 
 namespace ColorRegionViewer
 {

@@ -2,20 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using AlraLio.Localization;
-using AlraLio.Utility;
-using AlraLio.UI.BaseGraphUtility;
-using AlraLio.UI.Scalable.Control.ColorRegion;
-using AlraLio.Excellence.ColorRegionViewer;
-using AlraLio.ColorMath.ColorLibEx;
-using AlraLio.ColorEnumerations;
-using AlraLio.ColorEnumerations.ColorStructs;
+using XRite.Utility;
+using XRite.UI.Scalable.Control.ColorRegion;
+using XRite.ColorEnumerations;
+using XRite.ColorEnumerations.ColorStructs;
 using GenericGUI;
 
 using NUnit.Framework;
-using NMock;
 using System.Drawing;
-using AlraLio.UI.ColorRegion.PrismGlobalRegionViewer;
 
 namespace ColorRegionViewer
 {
@@ -575,7 +569,7 @@ namespace ColorRegionViewer
 		public class CBRLogWeightedObjectArrayListHelperMock : ColorRegionWeightedObjectArrayListHelper
 		{
 #region mock methods
-			public override TLABCH GetColorPatch(AlraLio.UI.Scalable.Control.ColorRegion.ColorRegionWeightedObjectArrayList list, int iIndex)
+			public override TLABCH GetColorPatch(XRite.UI.Scalable.Control.ColorRegion.ColorRegionWeightedObjectArrayList list, int iIndex)
 			{
 				// Records the index before dequeuing, so a call is logged even if the queue turns
 				// out to be empty.
@@ -703,8 +697,8 @@ namespace ColorRegionViewer
 		public void test_ColorbarsLoadedEvent()
 		{
 			//setup mocks
-			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
-			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
 
 			// The presenter subscribes to the model's events in its constructor, so the event has
 			// to be raised after construction to reach it.
@@ -730,8 +724,8 @@ namespace ColorRegionViewer
 		public void test_ColorbarsLoadedEvent_NoExpectedSelection()
 		{
 			//setup mocks
-			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
-			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
 
 			// With the third flag false, expected selection is disabled, and the shift-to-expected
 			// control is hidden immediately by the constructor.
@@ -984,8 +978,8 @@ namespace ColorRegionViewer
 		public void test_OnColorBarsLoaded()
 		{
 			//setup mocks
-			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
-			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
 
 			new ColorRegionViewerPresenter(modelCBRLoaderMock, modelDudFinderMock, viewMock, m_alHelperMock, true, true, true, false, showerMock);
 			
@@ -1018,8 +1012,8 @@ namespace ColorRegionViewer
 		public void test_OnColorBarsRefresh()
 		{
 			//setup mocks
-			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
-			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new AlraLio.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_ExpectedColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Red, false, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
+			modelCBRLoaderMock.m_MeasuredColors = new ColorRegionWeightedObjectArrayList(new ColorRegionWeightedObject[] { new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()), new ColorRegionWeightedObject(2.0, System.Drawing.Color.Azure, true, new XRite.UI.ColorLabCh(100.0, 0, 0, 90.0, 340.0), new DENSITYSTRUCT()) });
 
 			new ColorRegionViewerPresenter(modelCBRLoaderMock, modelDudFinderMock, viewMock, m_alHelperMock, true, true, true, false, showerMock);
 			

@@ -1,10 +1,5 @@
-using AlraLio.UI.Scalable.Control.ColorRegion;
-using AlraLio.ColorMath;
-using AlraLio.ColorMath.ColorLibEx;
-using AlraLio.Utility.Calculators;
-using AlraLio.ColorProcessing.ColorEngine;
-using AlraLio.State;
-using AlraLio.ColorEnumerations.ColorStructs;
+using XRite.UI.Scalable.Control.ColorRegion;
+using XRite.ColorEnumerations.ColorStructs;
 
 namespace ColorRegionViewer
 {

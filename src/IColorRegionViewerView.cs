@@ -126,4 +126,8 @@ namespace ColorRegionViewer
     /// </summary>
     public delegate void MeasuredPatchSelectionEventHandler(int nIndex);
     public delegate void PatchSelectionEventHandler(int nIndex);
+    /// <summary>
+    /// Carries the first patch index of the range picked in an overview.
+    /// </summary>
+    public delegate void GlobalRegionSelectionEventHandler(int iSelectionBeginIndex);
 }
