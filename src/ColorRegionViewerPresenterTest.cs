@@ -1114,5 +1114,40 @@ namespace ColorRegionViewer
             Assert.AreEqual( 0 , modelCBRLoaderMock.m_iFireColorBarsLoadedFired );
         }
         #endregion
+
+		static ColorRegionWeightedObjectArrayList Bar(int n)
+		{
+			ColorRegionWeightedObject[] a = new ColorRegionWeightedObject[n];
+			for (int i = 0; i < n; i++)
+				a[i] = new ColorRegionWeightedObject(1, Color.Red, true, new XRite.UI.ColorLabCh(i, i + 1, i + 2, i + 3, i + 4), new DENSITYSTRUCT(i, i + 1, i + 2, i + 3));
+			return new ColorRegionWeightedObjectArrayList(a);
+		}
+
+		[Test]
+		public void test_Helper()
+		{
+			ColorRegionWeightedObjectArrayListHelper helper = new ColorRegionWeightedObjectArrayListHelper();
+			Assert.AreEqual(new TLABCH(2, 3, 4, 5, 6), helper.GetColorPatch(Bar(3), 2));
+			Assert.AreEqual(new DENSITYSTRUCT(2, 3, 4, 5), helper.GetPatchDensity(Bar(3), 2));
+		}
+
+		// The real panel and helper, joined as a host joins them
+		[Test]
+		public void test_Panel()
+		{
+			modelCBRLoaderMock.m_ExpectedColors = modelCBRLoaderMock.m_MeasuredColors = Bar(20);
+			PnlColorRegionViewerMinimal panel = new PnlColorRegionViewerMinimal();
+			new ColorRegionViewerPresenter(modelCBRLoaderMock, modelDudFinderMock, panel, new ColorRegionWeightedObjectArrayListHelper(), true, true, true, true, showerMock);
+			modelCBRLoaderMock.FireColorBarsLoaded();
+			Assert.AreEqual(0, panel.SelectedMeasuredPatchIndex);
+			Assert.IsFalse(panel.CanShiftLeft);
+			Assert.IsTrue(panel.CanShiftRight);
+			panel.ShiftRight();
+			Assert.AreEqual(1, panel.FirstVisibleDetailedPatchViewed);
+			panel.SetColorBarVisibleIndex(7);
+			Assert.AreEqual(7, panel.SelectedMeasuredPatchIndex);
+			Assert.AreEqual(UI.ResourceBundleColorRegionViewer.GetResourceBundle().GetString("simulatedMeasurementLabelText"), panel.Controls["m_lblMeasured1"].Text);
+			Assert.AreEqual(0, showerMock.m_iErrorMessageBoxCalled);
+		}
     }
 }
