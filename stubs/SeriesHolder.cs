@@ -3,6 +3,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using XRite.Utility;
 
 namespace XRite.UI.SeriesHolder
 {
@@ -19,7 +20,7 @@ namespace XRite.UI.SeriesHolder
         /// <summary>
         /// Raised after each selection, so that a strip showing it can repaint.
         /// </summary>
-        internal event MethodInvoker eSelectionChanged;
+        internal event GenericEventHandler eSelectionChanged;
 
         public OneStepSelectorBusinessLogic(int iCount, int iStep)
         {
@@ -34,14 +35,14 @@ namespace XRite.UI.SeriesHolder
         {
             m_iStart = Math.Max(0, Math.Min(iIndex, m_iCount - m_iStep));
             m_iEnd = Math.Min(m_iStart + m_iStep, m_iCount) - 1;
-            FireSelectionChanged();
+            GenericEventHandlerHelper.FireEvent(eSelectionChanged);
         }
 
         public void Select(int iBegin, int iEnd)
         {
             m_iStart = iBegin;
             m_iEnd = iEnd;
-            FireSelectionChanged();
+            GenericEventHandlerHelper.FireEvent(eSelectionChanged);
         }
 
         public int GetStartSelection()
@@ -57,12 +58,6 @@ namespace XRite.UI.SeriesHolder
         internal bool IsSelected(int iIndex)
         {
             return iIndex >= m_iStart && iIndex <= m_iEnd;
-        }
-
-        private void FireSelectionChanged()
-        {
-            if (eSelectionChanged != null)
-                eSelectionChanged();
         }
     }
 }
