@@ -327,10 +327,13 @@ namespace ColorRegionViewer
         public void SetGlobalBarSelection(int iSelectionBeginIndex, int iSelectionEndIndex)
         {
             // Both overview bars always get the same range, so the expected and measured overviews
-            // never show different regions.
-            m_expectedGlobalBL.Select(iSelectionBeginIndex, iSelectionEndIndex);
+            // never show different regions. A bar that has never loaded has no selector yet and is
+            // skipped, since the presenter also resyncs after a failed first load.
+            if (m_expectedGlobalBL != null)
+                m_expectedGlobalBL.Select(iSelectionBeginIndex, iSelectionEndIndex);
             m_cbrGlobalExpected.Refresh();
-            m_measuredGlobalBL.Select(iSelectionBeginIndex, iSelectionEndIndex);
+            if (m_measuredGlobalBL != null)
+                m_measuredGlobalBL.Select(iSelectionBeginIndex, iSelectionEndIndex);
             m_cbrGlobalMeasured.Refresh();
         }
 
