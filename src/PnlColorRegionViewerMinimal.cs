@@ -159,7 +159,7 @@ namespace ColorRegionViewer
             // The overview selector works in steps of 15, the same count NumberItemInDetailedView
             // reports. A selection picked in the overview therefore spans as many patches as the
             // detailed strip shows at once.
-            m_expectedGlobalBL = new OneStepSelectorBusinessLogic(weightedObjectArrayListList.GetArrayList().Count, 15);
+            m_expectedGlobalBL = new OneStepSelectorBusinessLogic(weightedObjectArrayListList.GetArrayList().Count, NumberItemInDetailedView);
             m_cbrGlobalExpected.LoadColorBar(weightedObjectArrayListList, m_cbrRegionPainter, m_expectedGlobalBL);
         }
 
@@ -188,7 +188,7 @@ namespace ColorRegionViewer
 
             // This replaces the selector, so the previous range survives only in the two local
             // variables read above.
-            m_measuredGlobalBL = new OneStepSelectorBusinessLogic(weightedObjectArrayListList.GetArrayList().Count, 15);
+            m_measuredGlobalBL = new OneStepSelectorBusinessLogic(weightedObjectArrayListList.GetArrayList().Count, NumberItemInDetailedView);
             m_cbrGlobalMeasured.LoadColorBar(weightedObjectArrayListList, m_cbrRegionPainter, m_measuredGlobalBL);
 
             // Reset and apply the old selection
